@@ -49,10 +49,7 @@ namespace Example1
 				//**************************
 
 				Console.WriteLine("  Measuring DC Voltage");
-				double[] readingArray;
-				
-				double[] tempArray1 = new double[1];
-				readingArray = tempArray1;
+				double[] readingArray = new double[1];
 
 				driver.DCVoltage.Configure(-1.0, 1.0);
 				driver.Trigger.MultiPoint.Count = 5;
